@@ -96,9 +96,11 @@ namespace meldeZo.Tests
 namespace meldeZo.Tests
 {
     /// <summary>
-    /// A Game1 run for one frame, so that the graphics device exists and Art is loaded.
+    /// A Game1 run for one frame, so that the graphics device exists and Art is loaded. It is not
+    /// disposed: disposing a DesktopGL game crashes the next one in the same process (in SDL's GL
+    /// context deletion).
     /// </summary>
-    public class LoadedGame : IDisposable
+    public class LoadedGame
     {
         public readonly Game1 Game = new Game1();
 
@@ -110,11 +112,6 @@ namespace meldeZo.Tests
         public Microsoft.Xna.Framework.Graphics.GraphicsDevice Device
         {
             get { return Game.GraphicsDevice; }
-        }
-
-        public void Dispose()
-        {
-            Game.Dispose();
         }
     }
 }
