@@ -65,7 +65,8 @@ namespace meldeZo.Tests
         {
             typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.NonPublic | BindingFlags.Static, null,
                 new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) }, null)
-                .Invoke(null, new object[] { 7, state, new Vector2(x * Config.XScale, y * Config.YScale) });
+                .Invoke(null, new object[] { 7, state, new Vector2(x * Game.GraphicsDevice.Viewport.Width / Config.TargetWidth,
+                    y * Game.GraphicsDevice.Viewport.Height / Config.TargetHeight) });
         }
 
         public void Key(Keys key, bool down)

@@ -12,7 +12,7 @@ namespace MonoFireFly {
 		protected SpriteBatch batch;
 		protected Matrix transform;
 		public List<Sprite> Children = new List<Sprite>();
-		internal List<KeyValuePair<int, object>> drawOrder = new List<KeyValuePair<int, object>>();
+		private List<KeyValuePair<int, object>> drawOrder = new List<KeyValuePair<int, object>>();
 		public Screen(GraphicsDevice device) : this(device, Matrix.Identity) {
 		}
 		public Screen(GraphicsDevice device, Matrix transform) {
