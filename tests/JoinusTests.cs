@@ -20,7 +20,7 @@ namespace meldeZo.Tests
                 LevelTests.Play((a, composer, muncher) =>
                 {
                     if (composer != null)
-                        muncher.LOCATION = composer.notes[0].LOCATION;
+                        composer.notes[0].LOCATION = muncher.LOCATION;
                     if (a.Screen is ScreenJoinus && levelOnJoinus == 0)
                     {
                         levelOnJoinus = Config.Level;

@@ -8,8 +8,8 @@ namespace meldeZo.Tests
     public class LevelTests
     {
         /// <summary>
-        /// Plays the current level through the game: touches Play, then once the notes move, puts the
-        /// muncher on the note that pick chooses each frame.
+        /// Plays the current level through the game: touches Play, keeps the muncher away from where
+        /// the notes appear until they move, then hands the step the composer and the muncher.
         /// </summary>
         internal static ScriptedActivity Play(System.Func<ScriptedActivity, Composer, AnimatedSprite, bool> step, int maxFrames)
         {
@@ -20,8 +20,10 @@ namespace meldeZo.Tests
                 var screen = a.Screen as ScreenGame;
                 if (screen == null) return step(a, null, null);
                 var composer = a.Field<Composer>(screen, "composer");
+                var muncher = a.Field<AnimatedSprite>(screen, "muncher");
                 bool moving = composer.Notes2Add == 0 && composer.NotesLeft > 0 && composer.notes[0].timetomove;
-                return step(a, moving ? composer : null, a.Field<AnimatedSprite>(screen, "muncher"));
+                if (!moving) muncher.LOCATION = new XPoint(2200, 1200);
+                return step(a, moving ? composer : null, muncher);
             }, maxFrames);
         }
 
@@ -46,12 +48,12 @@ namespace meldeZo.Tests
                     after = muncher.LOCATION;
                     angle = muncher.ANGLE;
                     failed = composer;
-                    muncher.LOCATION = composer.notes[1].LOCATION;
+                    composer.notes[1].LOCATION = muncher.LOCATION;
                 }
                 else if (composer != failed)
                 {
                     levelAfterFail = Config.Level;
-                    muncher.LOCATION = composer.notes[0].LOCATION;
+                    composer.notes[0].LOCATION = muncher.LOCATION;
                 }
                 return false;
             }, 2400);
