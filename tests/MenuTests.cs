@@ -1,5 +1,6 @@
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
+using Microsoft.Xna.Framework.Media;
 using Xunit;
 
 namespace meldeZo.Tests
@@ -10,9 +11,10 @@ namespace meldeZo.Tests
         public void TouchOnInstructionsOpensThemAndBackReturnsToTheMenu()
         {
             GameState first = GameState.Gameplay, touched = GameState.MainMenu;
+            bool theme = false;
             var run = ScriptedActivity.Run((a, frame) =>
             {
-                if (frame == 2) first = Config.state;
+                if (frame == 2) { first = Config.state; theme = MediaPlayer.State == MediaState.Playing; }
                 if (frame == 3) a.Touch(TouchLocationState.Pressed, 300, 560);
                 if (frame == 4) a.Touch(TouchLocationState.Released, 300, 560);
                 if (frame == 6) { touched = Config.state; a.Key(Keys.Back, true); }
@@ -20,6 +22,7 @@ namespace meldeZo.Tests
                 return false;
             }, 200);
             Assert.Equal(GameState.MainMenu, first);
+            Assert.True(theme);
             Assert.Equal(GameState.Instructions, touched);
             Assert.True(run.Frames < 200);
             Assert.True(run.Paused);

@@ -13,6 +13,9 @@ namespace MonoFireFly {
 		public XSize size;
 		public int ANGLE;
 		public bool CIRCULAR;
+		/// <summary>
+		/// On unless turned off: the texture is drawn turned by ANGLE, so Rotate alone turns a sprite.
+		/// </summary>
 		public bool WITHROTATION = true;
 		public bool ACTIVE = true;
 		public Sprite(GraphicsDevice device, Texture2D texture, Layer parent)
