@@ -20,6 +20,7 @@ namespace meldeZo
         protected bool frameTime;
 
         protected int lastMouseX, lastMouseY;
+        protected ButtonState lastBackButton;
 
         protected XPoint ScreenCenter;
 
@@ -78,8 +79,9 @@ namespace meldeZo
 
         protected override void Update(GameTime gameTime)
         {
-            // Allows the game to exit
-            if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
+            // Allows the game to exit; Back acts once a press, not on every frame that it is held.
+            ButtonState backButton = GamePad.GetState(PlayerIndex.One).Buttons.Back;
+            if (backButton == ButtonState.Pressed && lastBackButton != ButtonState.Pressed)
             {
                 // Back quits only from the end screen; anywhere else it returns to the menu.
                 if (Config.state == GameState.EndOfGame)
@@ -87,6 +89,7 @@ namespace meldeZo
                 else
                     ChangeState(GameState.MainMenu);
             }
+            lastBackButton = backButton;
 
             CalculateFrameTime (gameTime);
             // Keyboard input is only read at framesPerSec (10 a second); the current screen still

@@ -116,9 +116,8 @@ namespace meldeZo
 			{
 				XPoint p = new XPoint (touchColl [0].Position);
 
-				// Each frame with a touch inside the area opens the link again, so one press can
-				// launch it several times.
-				if (TouchInRectangle (new XPoint (p.X, p.Y), opt1))
+				// Only the frame the finger lands opens the link, so holding it opens it once.
+				if (touchColl [0].State == TouchLocationState.Pressed && TouchInRectangle (new XPoint (p.X, p.Y), opt1))
 				{
 					LaunchUrl ("https://www.facebook.com/groups/000000000000000/");
 				}
