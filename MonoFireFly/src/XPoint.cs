@@ -21,7 +21,7 @@ namespace MonoFireFly {
 		}
 		public Vector2 Vector2 {
 			get {
-				return new Vector2((float)X, (float)Y);
+				return new Vector2(X, Y);
 			}
 		}
 		public XPoint Subtract(XPoint c) {

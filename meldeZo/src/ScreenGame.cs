@@ -98,7 +98,7 @@ namespace meldeZo
 			float diffX = p.X - muncher.LOCATION.X; 
 			// Y is given as current minus target because screen Y grows downward, so up on screen
 			// is a positive angle.
-			double theta = Math.Atan2 ((double) (muncher.LOCATION.Y - p.Y), (double) diffX );
+			double theta = Math.Atan2 (muncher.LOCATION.Y - p.Y, diffX );
 			// Radians to degrees, e.g. pi/2 becomes 90.
 			theta = (theta * 180) / Math.PI;
 			muncher.ANGLE = Convert.ToInt32( theta);

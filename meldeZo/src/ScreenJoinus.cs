@@ -117,7 +117,7 @@ namespace meldeZo
 				XPoint p = new XPoint (touchColl [0].Position);
 
 				// Only the frame the finger lands opens the link, so holding it opens it once.
-				if (touchColl [0].State == TouchLocationState.Pressed && TouchInRectangle (new XPoint (p.X, p.Y), opt1))
+				if (touchColl [0].State == TouchLocationState.Pressed && TouchInRectangle (p, opt1))
 				{
 					LaunchUrl ("https://www.facebook.com/groups/000000000000000/");
 				}

@@ -107,18 +107,18 @@ namespace meldeZo
 			{
 				XPoint p = new XPoint (touchColl [0].Position);
 
-				if (TouchInRectangle (new XPoint (p.X, p.Y), opt1))
+				if (TouchInRectangle (p, opt1))
 				{
 					ChangeState (GameState.Instructions);
 				}
-				else if (TouchInRectangle (new XPoint (p.X, p.Y), opt2))
+				else if (TouchInRectangle (p, opt2))
 				{
 					// Music stops before gameplay begins; the game screen plays its own level
 					// sounds.
 					MediaPlayer.Stop ();
 					ChangeState (GameState.Gameplay);
 				}
-				else if (TouchInRectangle (new XPoint (p.X, p.Y), opt3))
+				else if (TouchInRectangle (p, opt3))
 				{
 					ShowExitDialog ();
 				}
@@ -168,7 +168,7 @@ namespace meldeZo
 			if (dialogResult == 1)
 			{
 				MediaPlayer.Stop ();
-				((Android.App.Activity)Microsoft.Xna.Framework.Game.Activity).Finish ();
+				Microsoft.Xna.Framework.Game.Activity.Finish ();
 			}
 		}
 	}
