@@ -115,7 +115,7 @@ namespace meldeZo
 			currentAction.lastTime = DateTime.Now;
 			acceleration = 0F;
 
-			world = new Layer (_device, Art.Worlds [0], new XRectangle (0, 0, 2560, 1440));
+			world = new Layer (_device, Art.Worlds [0], new XRectangle (0, 0, Config.TargetWidth, Config.TargetHeight));
 			muncher = new AnimatedSprite (_device, Art.Muncher, world, 2, 4, 2.0, true);
 			composer = new Composer (_gamescreen, _device, world);
 			composer.ChooseSong (Config.Level);

@@ -57,7 +57,7 @@ namespace meldeZo
                 title3 = "Vaje so v prostorih družbe Torvitro, Celje";
 				title4 = "vsak ponedeljek točno ob 18:00!";
             }
-			world = new Layer (_device, Art.Cetis, new XRectangle (0, 0, 2560, 1440));
+			world = new Layer (_device, Art.Cetis, new XRectangle (0, 0, Config.TargetWidth, Config.TargetHeight));
 
 			txt1 = new Text (_device, world, Art.FontB, new XPoint (leftmargin, 10), Color.Yellow, title1);
 			txt2 = new Text (_device, world, Art.FontB, new XPoint(leftmargin, 110), Color.Yellow, title2);

@@ -51,7 +51,7 @@ namespace meldeZo
                 opt3Title = "Izhod";
 			}
 
-			world = new Layer (_device, Art.Worlds [0], new XRectangle (0, 0, 2560, 1440));
+			world = new Layer (_device, Art.Worlds [0], new XRectangle (0, 0, Config.TargetWidth, Config.TargetHeight));
 
 			txt1 = new Text (_device, world, Art.FontB, new XPoint (800, 50), Color.Gold, "MePZ Torvitro");
 			txt2 = new Text (_device, world, Art.FontB, new XPoint(1200, 450), Color.Gold, opt1Title);
